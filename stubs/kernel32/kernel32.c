@@ -124,8 +124,9 @@ int GetPrivateProfileStruct(const char *section, const char *key, unsigned char 
     unsigned char *bytes = (unsigned char *)digits;
     ok = size >= 0 && GetPrivateProfileString(section, key, "", digits, len + 2, file) == len;
     for (i = 0; ok && i <= size; i++) {
-        ok = hex(digits[2 * i]) >= 0 && hex(digits[2 * i + 1]) >= 0;
-        bytes[i] = (unsigned char)(hex(digits[2 * i]) * 16 + hex(digits[2 * i + 1]));
+        int high = hex(digits[2 * i]), low = hex(digits[2 * i + 1]);
+        ok = high >= 0 && low >= 0;
+        bytes[i] = (unsigned char)(high * 16 + low);
         sum += i < size ? bytes[i] : 0;
     }
     ok = ok && bytes[size] == sum % 256;
