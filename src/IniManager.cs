@@ -15,14 +15,14 @@ namespace IxvoTia
 
         /// <summary>
         /// This overload fills a StringBuilder, and the public one above fills a byte buffer; the
-        /// rest of the class goes through this one.
+        /// Read methods go through this one by GetString, and IsVaildKey uses the byte buffer.
         /// </summary>
         [DllImport("kernel32")]
         private static extern int GetPrivateProfileString(string section, string key,
                                                           string def, StringBuilder retVal, int size, string filePath);
 
         //이니파일 내용값을 읽어오는 함수
-        private static string z_GetString(string pSection, string pKey, string pDefault, string iniPath)
+        private static string GetString(string pSection, string pKey, string pDefault, string iniPath)
         {
             // The buffer and the size passed are both 255, so a longer value comes back cut short
             // instead of failing.
@@ -34,7 +34,7 @@ namespace IxvoTia
         //사용법:   _section - 섹션, _key - 키 값, 주어진 키에 대한 문자열을 리턴
         public static string ReadValue(string _section, string _key, string iniPath)
         {
-            return z_GetString(_section, _key, "", iniPath);
+            return GetString(_section, _key, "", iniPath);
         }
 
         //사용법:   _section - 섹션, _key - 키 값, 주어진 키에 대한 숫자형 값을 리턴
@@ -42,7 +42,7 @@ namespace IxvoTia
         {
             // Int32.Parse throws when the key is missing, since the default is empty, and also on
             // non-numeric text; check with IsVaildKey first.
-            return Int32.Parse(z_GetString(_section, _key, "", iniPath));
+            return Int32.Parse(GetString(_section, _key, "", iniPath));
         }
 
         //사용법:   _section - 섹션, _key - 키 값, 주어진 키에 대한 float형 값을 리턴
@@ -50,13 +50,13 @@ namespace IxvoTia
         {
             // Convert.ToSingle on an empty string throws, and the text is parsed with the current
             // culture's decimal separator.
-            return Convert.ToSingle(z_GetString(_section, _key, "", iniPath));
+            return Convert.ToSingle(GetString(_section, _key, "", iniPath));
         }
 
         //사용법:   _section - 섹션, _key - 키 값, 주어진 키에 대한 문자열을 리턴
         public static string ReadValueToString(string _section, string _key, string iniPath)
         {
-            return z_GetString(_section, _key, "", iniPath);
+            return GetString(_section, _key, "", iniPath);
         }
 
         //사용법:   _section - 섹션, _key - 키 값, _value - 키의 벨류 값
