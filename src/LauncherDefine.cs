@@ -47,14 +47,10 @@ namespace IxvoTia
         /// </summary>
         public static string Utf16ToUtf8(string utf16String)
         {
-            string utf8String = string.Empty;
-
             // A null input throws here.
             byte[] utf16Bytes = Encoding.Unicode.GetBytes(utf16String);
             byte[] utf8Bytes = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, utf16Bytes);
-            utf8String = Encoding.UTF8.GetString(utf8Bytes);
-
-            return utf8String;
+            return Encoding.UTF8.GetString(utf8Bytes);
         }
     }
 
